@@ -21,14 +21,14 @@ namespace Datalayer
         /// Main booking database. Every method uses this except the two transaction helpers in the
         /// payment region.
         /// </summary>
-        private readonly string strCon = "Data Source=db.example;Initial Catalog=renlaria;User ID=<db-user>;Password=<db-password>;";
+        private readonly string strCon = Environment.GetEnvironmentVariable("RENLARIA_DB") ?? "Data Source=db.example;Initial Catalog=renlaria;User ID=<db-user>;Password=<db-password>;";
 
         /// <summary>
         /// Subscriptions database. Only MARK_TRANSACTIONS_STATUS and Add_TRANSACTIONS_RETURN_INT
         /// use it, so a cash payment writes to two databases over two separate connections with no
         /// shared transaction.
         /// </summary>
-        private readonly string strConTrans = "Data Source=203.0.113.10;Initial Catalog=SUBSCRIPTIONS;User ID=<db-user>;Password=<db-password>;";
+        private readonly string strConTrans = Environment.GetEnvironmentVariable("SUBSCRIPTIONS_DB") ?? "Data Source=203.0.113.10;Initial Catalog=SUBSCRIPTIONS;User ID=<db-user>;Password=<db-password>;";
 
         /// <summary>
         /// These are reassigned at the start of each method and never reused, so their values

@@ -1,0 +1,2 @@
+-- The subscriptions database's tables and the stored procedures that Datalayer.cs calls (MariaDB).
+-- Loading this file again changes nothing.

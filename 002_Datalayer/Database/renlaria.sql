@@ -1,0 +1,27 @@
+-- The booking database's tables and the stored procedures that Datalayer.cs calls (MariaDB).
+-- Inside a procedure, columns are qualified with a table alias, since a parameter hides a
+-- column of the same name. Loading this file again changes nothing.
+
+CREATE TABLE IF NOT EXISTS USERS (
+    USER_ID INT AUTO_INCREMENT PRIMARY KEY,
+    FIRSTNAME VARCHAR(100),
+    LASTNAME VARCHAR(100),
+    EMAIL VARCHAR(255),
+    GOOGLE_ID VARCHAR(100)
+);
+
+DELIMITER //
+
+CREATE OR REPLACE PROCEDURE spx_Add_Update_USERS(FIRSTNAME VARCHAR(100), LASTNAME VARCHAR(100), EMAIL VARCHAR(255), GOOGLE_ID VARCHAR(100))
+BEGIN
+    DECLARE id INT DEFAULT (SELECT u.USER_ID FROM USERS u WHERE u.GOOGLE_ID = GOOGLE_ID LIMIT 1);
+    IF id IS NULL THEN
+        INSERT INTO USERS (FIRSTNAME, LASTNAME, EMAIL, GOOGLE_ID) VALUES (FIRSTNAME, LASTNAME, EMAIL, GOOGLE_ID);
+        SET id = LAST_INSERT_ID();
+    ELSE
+        UPDATE USERS u SET u.FIRSTNAME = FIRSTNAME, u.LASTNAME = LASTNAME, u.EMAIL = EMAIL WHERE u.USER_ID = id;
+    END IF;
+    SELECT id AS USER_ID;
+END//
+
+DELIMITER ;

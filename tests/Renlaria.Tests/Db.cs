@@ -1,0 +1,23 @@
+using System;
+using MySqlConnector;
+
+namespace Renlaria.Tests
+{
+    // Reads back what the data layer wrote, with plain SQL on the databases run.sh set up.
+    static class Db
+    {
+        public static object Scalar(string variable, string sql, params (string, object)[] parameters)
+        {
+            var setting = Environment.GetEnvironmentVariable(variable)
+                ?? throw new InvalidOperationException(variable + " is not set: run the tests with ./run.sh test");
+            using var connection = new MySqlConnection(setting);
+            connection.Open();
+            using var command = new MySqlCommand(sql, connection);
+            foreach (var (name, value) in parameters)
+            {
+                command.Parameters.AddWithValue(name, value);
+            }
+            return command.ExecuteScalar();
+        }
+    }
+}
