@@ -1875,6 +1875,7 @@ namespace Datalayer
             cmd.Parameters.Add("@TRANSACTION_ID", SqlDbType.Int).Value = model.TRANSACTION_ID;
             cmd.Parameters.Add("@COMMENT", SqlDbType.VarChar).Value = model.COMMENT;
             cmd.Parameters.Add("@USER_ID", SqlDbType.Int).Value = model.USER_ID;
+            cmd.Parameters.Add("@LU_BOOKING_STATUS_ID", SqlDbType.Int).Value = model.LU_BOOKING_STATUS_ID;
 
             try
             {

@@ -1,9 +1,13 @@
 using System;
 using MySqlConnector;
+using Xunit;
+
+// The tests share the databases that run.sh empties, and later ones share Xamarin.Forms' static state.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Renlaria.Tests
 {
-    // Reads back what the data layer wrote, with plain SQL on the databases run.sh set up.
+    // Reads back or links what the data layer wrote, with plain SQL on the databases run.sh set up.
     static class Db
     {
         public static object Scalar(string variable, string sql, params (string, object)[] parameters)
@@ -19,5 +23,9 @@ namespace Renlaria.Tests
             }
             return command.ExecuteScalar();
         }
+
+        public static object Renlaria(string sql, params (string, object)[] parameters) => Scalar("RENLARIA_DB", sql, parameters);
+
+        public static string NewName() => Guid.NewGuid().ToString("N").Substring(0, 12);
     }
 }

@@ -17,8 +17,8 @@ namespace Renlaria.Tests
 
             Assert.True(id > 0);
             Assert.Equal(id, again);
-            Assert.Equal("Janet", Db.Scalar("RENLARIA_DB", "SELECT FIRSTNAME FROM USERS WHERE USER_ID = @id", ("@id", id)));
-            Assert.Equal(1L, Db.Scalar("RENLARIA_DB", "SELECT COUNT(*) FROM USERS WHERE GOOGLE_ID = @g", ("@g", googleId)));
+            Assert.Equal("Janet", Db.Renlaria("SELECT FIRSTNAME FROM USERS WHERE USER_ID = @id", ("@id", id)));
+            Assert.Equal(1L, Db.Renlaria("SELECT COUNT(*) FROM USERS WHERE GOOGLE_ID = @g", ("@g", googleId)));
         }
     }
 }
