@@ -42,8 +42,7 @@ case "$1" in
         ;;
     start)
         shift
-        echo "The app's start comes with its Android part." >&2
-        exit 1
+        dotnet run --project examples/Launcher -- "$@"
         ;;
     *)
         echo "usage: ./run.sh test | ./run.sh start [e-mail given-name family-name]" >&2

@@ -1,5 +1,6 @@
 // Stand-in for Xamarin.Forms' Android platform, a host that does not run here: Forms.Init gives
-// Xamarin.Forms the platform services it needs to build pages, without any renderer.
+// Xamarin.Forms the platform services it needs to build pages, and FormsAppCompatActivity shows
+// the app's pages without any renderer.
 using System;
 using System.IO;
 using System.Reflection;
@@ -8,6 +9,34 @@ using System.Threading.Tasks;
 using Android.Content;
 using Android.OS;
 using Xamarin.Forms.Internals;
+
+namespace Xamarin.Forms.Platform.Android
+{
+    public class FormsAppCompatActivity : global::Android.Support.V7.App.AppCompatActivity
+    {
+        /// <summary>
+        /// Makes the app current and shows its main page. A shown page is platform-enabled, so that
+        /// its alerts are sent; pages pushed later are shown as they are added.
+        /// </summary>
+        protected void LoadApplication(Application application)
+        {
+            Application.Current = application;
+            application.MainPage.IsPlatformEnabled = true;
+            foreach (var page in application.MainPage.Navigation.NavigationStack)
+            {
+                page.IsPlatformEnabled = true;
+            }
+            application.DescendantAdded += (sender, e) =>
+            {
+                if (e.Element is Page page)
+                {
+                    page.IsPlatformEnabled = true;
+                }
+            };
+            application.MainPage.SendAppearing();
+        }
+    }
+}
 
 namespace Xamarin.Forms
 {

@@ -22,7 +22,7 @@ namespace Renlaria.Tests
             return (NavigationPage)new App().MainPage;
         }
 
-        private static void Tap(NavigationPage navigation, string button)
+        internal static void Tap(NavigationPage navigation, string button)
         {
             var drawer = (StackLayout)navigation.RootPage.FindByName<RadSideDrawer>("drawer").DrawerContent;
             ((IButtonController)drawer.Children.OfType<Button>().Single(b => b.Text == button)).SendClicked();
