@@ -118,6 +118,7 @@ namespace Android.App
             var app = GetType().Assembly;
             var resource = app.GetTypes().Single(t => t.Name == "Resource" && !t.IsNested);
             string name = resource.GetNestedType("Layout").GetFields().Single(f => (int)f.GetValue(null) == layoutResID).Name;
+            var ids = resource.GetNestedType("Id");
             views.Clear();
             foreach (var element in XDocument.Load(app.GetManifestResourceStream("Resources/layout/" + name + ".axml")).Descendants())
             {
@@ -126,7 +127,7 @@ namespace Android.App
                 {
                     var view = element.Name.LocalName == "Button" ? new Button() : new TextView();
                     view.Text = (string)element.Attribute(AndroidXml + "text");
-                    views[(int)resource.GetNestedType("Id").GetField(id.Substring(id.IndexOf('/') + 1)).GetValue(null)] = view;
+                    views[(int)ids.GetField(id.Substring(id.IndexOf('/') + 1)).GetValue(null)] = view;
                 }
             }
         }

@@ -64,8 +64,6 @@ namespace Renlaria.Tests
 
         private static void Click(int button) => AndroidDevice.OnScreen.FindViewById<Android.Widget.Button>(button).PerformClick();
 
-        private static object Transactions() => Db.Scalar("SUBSCRIPTIONS_DB", "SELECT COUNT(*) FROM TRANSACTIONS");
-
         [Fact]
         public void TheStartSignsInWritesTheUserAndShowsMainPage()
         {
@@ -124,7 +122,7 @@ namespace Renlaria.Tests
         public void AZeroPriceAndABadDateEachShowTheirToastAndBookNothingAndBackOpensMainActivity()
         {
             Launch(NewAccount());
-            var transactions = Transactions();
+            var transactions = Db.Transactions();
             Book(Seed.AddProperty(dl, Db.NewName(), 0m));
             Assert.Contains("The Price is 0", Printed(() => Click(Resource.Id.btnCashPayment)));
 
@@ -133,7 +131,7 @@ namespace Renlaria.Tests
             Assert.Contains("Error:", Printed(() => Click(Resource.Id.btnCashPayment)));
 
             Assert.IsType<PaymentMethods>(AndroidDevice.OnScreen);
-            Assert.Equal(transactions, Transactions());
+            Assert.Equal(transactions, Db.Transactions());
             Assert.Empty(dl.Getmybookings(GenericMethods.USER_ID));
             Click(Resource.Id.btnBack);
             Assert.IsType<MainActivity>(AndroidDevice.OnScreen);

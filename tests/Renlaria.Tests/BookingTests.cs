@@ -53,13 +53,13 @@ namespace Renlaria.Tests
         [Fact]
         public void CashPaymentOfAZeroPriceWritesNothing()
         {
-            object transactions = Db.Scalar("SUBSCRIPTIONS_DB", "SELECT COUNT(*) FROM TRANSACTIONS");
+            object transactions = Db.Transactions();
             int user = NewUser(dl);
 
             string id = dl.CashPaymentProcessing(new PROPERTIES_Model { PROPERTY_ID = 1, PROPOSED_RENTAL_PRICE = 0 }, new BOOKING_Model { USER_ID = user });
 
             Assert.Equal("", id);
-            Assert.Equal(transactions, Db.Scalar("SUBSCRIPTIONS_DB", "SELECT COUNT(*) FROM TRANSACTIONS"));
+            Assert.Equal(transactions, Db.Transactions());
             Assert.Empty(dl.Getmybookings(user));
         }
 

@@ -26,6 +26,8 @@ namespace Renlaria.Tests
 
         public static object Renlaria(string sql, params (string, object)[] parameters) => Scalar("RENLARIA_DB", sql, parameters);
 
+        public static object Transactions() => Scalar("SUBSCRIPTIONS_DB", "SELECT COUNT(*) FROM TRANSACTIONS");
+
         public static string NewName() => Guid.NewGuid().ToString("N").Substring(0, 12);
     }
 }
