@@ -3,6 +3,7 @@
 // the app's pages without any renderer.
 using System;
 using System.IO;
+using System.IO.IsolatedStorage;
 using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
@@ -79,10 +80,28 @@ namespace Xamarin.Forms
         public string GetMD5Hash(string input) => throw new NotImplementedException();
         public Color GetNamedColor(string name) => throw new NotImplementedException();
         public Task<Stream> GetStreamAsync(Uri uri, CancellationToken cancellationToken) => throw new NotImplementedException();
-        public IIsolatedStorageFile GetUserStoreForApplication() => throw new NotImplementedException();
+        public IIsolatedStorageFile GetUserStoreForApplication() => new AndroidIsolatedStorageFile();
         public void OpenUriAction(Uri uri) => throw new NotImplementedException();
         public void StartTimer(TimeSpan interval, Func<bool> callback) => throw new NotImplementedException();
         public void QuitApplication() => throw new NotImplementedException();
         public SizeRequest GetNativeSize(VisualElement view, double widthConstraint, double heightConstraint) => throw new NotImplementedException();
+    }
+
+    // The application's user store: this machine user's isolated storage for the application.
+    internal class AndroidIsolatedStorageFile : IIsolatedStorageFile
+    {
+        private readonly IsolatedStorageFile store = IsolatedStorageFile.GetUserStoreForApplication();
+
+        public Task CreateDirectoryAsync(string path)
+        {
+            store.CreateDirectory(path);
+            return Task.CompletedTask;
+        }
+
+        public Task<bool> GetDirectoryExistsAsync(string path) => Task.FromResult(store.DirectoryExists(path));
+        public Task<bool> GetFileExistsAsync(string path) => Task.FromResult(store.FileExists(path));
+        public Task<DateTimeOffset> GetLastWriteTimeAsync(string path) => Task.FromResult(store.GetLastWriteTime(path));
+        public Task<Stream> OpenFileAsync(string path, FileMode mode, FileAccess access) => Task.FromResult<Stream>(store.OpenFile(path, mode, access));
+        public Task<Stream> OpenFileAsync(string path, FileMode mode, FileAccess access, FileShare share) => Task.FromResult<Stream>(store.OpenFile(path, mode, access, share));
     }
 }

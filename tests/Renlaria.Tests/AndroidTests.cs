@@ -68,6 +68,7 @@ namespace Renlaria.Tests
         public void TheStartSignsInWritesTheUserAndShowsMainPage()
         {
             var account = NewAccount();
+            account.PhotoUrl = new Uri("https://img.example.org/jane.png");
             Launch(account);
 
             Assert.True(GenericMethods.USER_ID > 0);
@@ -76,6 +77,7 @@ namespace Renlaria.Tests
             Assert.Equal(new[] { typeof(MainActivity), typeof(ActivityGoogleLogin), typeof(MainActivity) }, AndroidDevice.Activities.Select(a => a.GetType()));
             var main = Assert.IsType<MainPage>(((NavigationPage)Application.Current.MainPage).RootPage);
             Assert.Equal("Jane Doe", main.FindByName<Label>("txtname").Text);
+            Assert.Equal(account.PhotoUrl, Assert.IsType<UriImageSource>(main.FindByName<Image>("Drawer_avatar").Source).Uri);
             Assert.Equal(288, main.FindByName<RadSideDrawer>("drawer").DrawerLength, 6);
         }
 
