@@ -23,7 +23,7 @@ namespace Renlaria.Droid
         {
             base.OnCreate(savedInstanceState);
 
-            // As on the payment screens, the login screen is started and this setup carries on.
+            // As on the payment response screen, the login screen is started and this setup carries on.
             if (GenericMethods.USER_ID == 0)
             {
                 StartActivity(new Intent(this, typeof(ActivityGoogleLogin)));

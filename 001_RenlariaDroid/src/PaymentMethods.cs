@@ -24,11 +24,13 @@ namespace Renlaria.Droid
             //Set Screen
             SetContentView(Resource.Layout.PaymentMethods);
 
-            // The login screen is started but this method carries on, so the buttons below are
-            // still wired while USER_ID is 0.
+            // With no signed-in user the login screen is started and this screen is finished, so
+            // no booking can be made with USER_ID 0.
             if (GenericMethods.USER_ID == 0)
             {
                 StartActivity(new Intent(this, typeof(ActivityGoogleLogin)));
+                Finish();
+                return;
             }
 
 

@@ -17,7 +17,7 @@ namespace Renlaria.Droid
             //Set Screen
             SetContentView(Resource.Layout.PaymentResponse);
 
-            // As on the payment screen, the login screen is started without stopping this setup.
+            // As on the main screen, the login screen is started without stopping this setup.
             if (GenericMethods.USER_ID == 0)
             {
                 StartActivity(new Intent(this, typeof(ActivityGoogleLogin)));

@@ -103,6 +103,11 @@ namespace Android.App
         public void StartActivity(Intent intent) => AndroidDevice.Start(intent.Type);
 
         /// <summary>
+        /// Closes this activity: it leaves the device's task, and Back no longer returns to it.
+        /// </summary>
+        public void Finish() => AndroidDevice.Activities.Remove(this);
+
+        /// <summary>
         /// Only Google's sign-in is started for a result here: it answers with the device's account.
         /// </summary>
         public void StartActivityForResult(Intent intent, int requestCode) => AndroidDevice.Post(() =>

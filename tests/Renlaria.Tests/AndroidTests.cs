@@ -82,7 +82,7 @@ namespace Renlaria.Tests
         }
 
         [Fact]
-        public void WithNoAccountTheLoginFailsAndThePaymentScreenStartsItAgain()
+        public void WithNoAccountTheLoginFailsAndThePaymentScreenStartsItAgainAndCloses()
         {
             Assert.Contains("The Google sign-in failed", Launch(null));
             Assert.Equal(0, GenericMethods.USER_ID);
@@ -90,7 +90,8 @@ namespace Renlaria.Tests
 
             Book(Seed.AddProperty(dl, Db.NewName(), 250m));
 
-            Assert.Equal(new[] { typeof(PaymentMethods), typeof(ActivityGoogleLogin) }, AndroidDevice.Activities.Skip(2).Select(a => a.GetType()));
+            // The payment screen is finished: Back from the login cannot book with USER_ID 0.
+            Assert.Equal(new[] { typeof(ActivityGoogleLogin) }, AndroidDevice.Activities.Skip(2).Select(a => a.GetType()));
             Assert.Equal(0, GenericMethods.USER_ID);
         }
 
