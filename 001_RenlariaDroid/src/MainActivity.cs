@@ -7,8 +7,8 @@ using Xamarin.Forms;
 namespace Renlaria.Droid
 {
     /// <summary>
-    /// The launcher activity. It hosts the Xamarin.Forms app, and opens the payment screen when the
-    /// View Properties page books a property.
+    /// The launcher activity. It hosts the Xamarin.Forms app, opens the payment screen when the
+    /// View Properties page books a property, and closes the app when the user logs out.
     /// </summary>
     [Activity(Label = "Renlaria", Theme = "@style/MainTheme", MainLauncher = true, ConfigurationChanges = Android.Content.PM.ConfigChanges.Orientation | Android.Content.PM.ConfigChanges.ScreenSize)]
     public class MainActivity : global::Xamarin.Forms.Platform.Android.FormsAppCompatActivity
@@ -18,6 +18,11 @@ namespace Renlaria.Droid
         /// created: the newest one opens the payment screen.
         /// </summary>
         private static readonly object PaymentMethodsSubscriber = new object();
+
+        /// <summary>
+        /// Holds the one subscription to "Logout": the newest activity closes the app.
+        /// </summary>
+        private static readonly object LogoutSubscriber = new object();
 
         protected override void OnCreate(Bundle savedInstanceState)
         {
@@ -40,6 +45,9 @@ namespace Renlaria.Droid
             {
                 StartActivity(new Intent(this, typeof(PaymentMethods)));
             });
+
+            MessagingCenter.Unsubscribe<MainPage>(LogoutSubscriber, "Logout");
+            MessagingCenter.Subscribe<MainPage>(LogoutSubscriber, "Logout", sender => FinishAffinity());
         }
     }
 }

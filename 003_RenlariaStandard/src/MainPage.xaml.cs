@@ -185,8 +185,10 @@ namespace Renlaria.Standard
             // close.
             ClearAllCatcheObjects();
 
-            //Close the whole App fully
+            //Close the whole App fully: a window where the process has one, else the hosting
+            //activity closes the app on "Logout"
             Process.GetCurrentProcess().CloseMainWindow();
+            MessagingCenter.Send(this, "Logout");
         }
 
         /// <summary>

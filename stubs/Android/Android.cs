@@ -108,6 +108,11 @@ namespace Android.App
         public void Finish() => AndroidDevice.Activities.Remove(this);
 
         /// <summary>
+        /// Closes this activity and those below it in the task: from the top, the whole app.
+        /// </summary>
+        public void FinishAffinity() => AndroidDevice.Activities.RemoveRange(0, AndroidDevice.Activities.IndexOf(this) + 1);
+
+        /// <summary>
         /// Only Google's sign-in is started for a result here: it answers with the device's account.
         /// </summary>
         public void StartActivityForResult(Intent intent, int requestCode) => AndroidDevice.Post(() =>

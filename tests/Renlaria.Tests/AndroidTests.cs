@@ -19,14 +19,14 @@ namespace Renlaria.Tests
     {
         private readonly Datalayer.Datalayer dl = new Datalayer.Datalayer();
 
-        private static GoogleSignInAccount NewAccount()
+        internal static GoogleSignInAccount NewAccount()
         {
             var key = Db.NewName();
             return new GoogleSignInAccount { Id = key, Email = key + "@example.com", GivenName = "Jane", FamilyName = "Doe", DisplayName = "Jane Doe" };
         }
 
         // Starts the app as the launcher does, with this account, or none, on the device.
-        private static string Launch(GoogleSignInAccount account)
+        internal static string Launch(GoogleSignInAccount account)
         {
             GenericMethods.USER_ID = 0;
             AndroidDevice.GoogleAccount = account;

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Android;
 using Android.Content;
 using Datalayer;
 using Renlaria.Standard;
@@ -56,9 +57,10 @@ namespace Renlaria.Tests
         }
 
         [Fact]
-        public void LogoutClearsTheCachedState()
+        public void LogoutClearsTheCachedStateAndClosesTheApp()
         {
-            var navigation = Start();
+            AndroidTests.Launch(AndroidTests.NewAccount());
+            var navigation = (NavigationPage)Application.Current.MainPage;
             GenericMethods.USER_ID = 5;
             GenericMethods.PROPERTY_DETAILS = new PROPERTIES_Model();
             GenericMethods.BOOKERDETAILS = new BOOKERDETAILS_model();
@@ -74,6 +76,7 @@ namespace Renlaria.Tests
             Assert.Null(GenericMethods.SELECTED_BOOKING_DATA);
             Assert.Null(GenericMethods.MY_BOOKING_DATA);
             Assert.Single(navigation.Navigation.NavigationStack);
+            Assert.Empty(AndroidDevice.Activities);
         }
 
         [Fact]
