@@ -20,12 +20,12 @@ namespace Renlaria.Standard
 
         private void Getmybookings()
         {
-            Datalayer.Datalayer dfgg = new Datalayer.Datalayer();
+            Datalayer.Datalayer dl = new Datalayer.Datalayer();
             // Any failure from the data layer is shown to the user as an alert rather than thrown
             // out of the constructor.
             try {
 
-                grdbookings.ItemsSource = dfgg.Getmybookings(GenericMethods.USER_ID);
+                grdbookings.ItemsSource = dl.Getmybookings(GenericMethods.USER_ID);
             }
             catch (Exception ex)
             {
