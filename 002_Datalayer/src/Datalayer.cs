@@ -1170,14 +1170,14 @@ namespace Datalayer
 
             return unpModel;
         }
-        public List<LU_CITY_Model> Get_LU_CITY_Fuzzy(string province)
+        public List<LU_CITY_Model> Get_LU_CITY_Fuzzy(string CITY)
         {
             con = new SqlConnection(strCon);
 
             cmd = new SqlCommand();
             cmd.CommandText = "[dbo].[spx_Get_LU_CITY_Fuzzy]";//whatever we are passing
             cmd.CommandType = CommandType.StoredProcedure;
-            cmd.Parameters.Add("@CITY", SqlDbType.VarChar).Value = province;
+            cmd.Parameters.Add("@CITY", SqlDbType.VarChar).Value = CITY;
             cmd.Connection = con;
 
             da = new SqlDataAdapter();
@@ -2457,13 +2457,13 @@ namespace Datalayer
 
                 // A zero price skips both the transaction and the booking. Any other value,
                 // negative ones included, is charged.
-                if (Convert.ToDecimal(Property.PROPOSED_RENTAL_PRICE) != 0)
+                if (Property.PROPOSED_RENTAL_PRICE != 0)
                 {
                     TRANSACTIONS_Model TransactionsModel = new TRANSACTIONS_Model();
                     // The account, type, product, status and system values are fixed, so every
                     // cash booking posts to the same account with the same codes.
                     TransactionsModel.ACCOUNT_ID = 100;
-                    TransactionsModel.AMOUNT = Convert.ToDecimal(Property.PROPOSED_RENTAL_PRICE);
+                    TransactionsModel.AMOUNT = Property.PROPOSED_RENTAL_PRICE;
                     TransactionsModel.DESCRIPTION = "Renlaria Booking " + Property.PROPERTY_ID;
                     TransactionsModel.TRANSACTION_TYPE = 7; //Indicates Cash Payment on Property
                     TransactionsModel.PRODUCT_ID = 1; // Indicates Subscription for the Renlaria
