@@ -19,10 +19,10 @@ namespace Renlaria.Standard
                 // The drawer is 80% of the screen width in device-independent units. For example,
                 // 1080 px at density 3 gives 360 units, so the drawer is 288 units.
                 drawer.DrawerLength = ((DeviceHelper.ScreenWidth / DeviceHelper.PixelDensity)) * 0.8;
-                var tappedEventArgs = new TapGestureRecognizer();
-                tappedEventArgs.Tapped += backClicked_Tapped;
+                var tapGestureRecognizer = new TapGestureRecognizer();
+                tapGestureRecognizer.Tapped += drawerOpener_Tapped;
                 // Tapping the "Menu" area opens the drawer. Each navigation closes it again.
-                drawerOpener.GestureRecognizers.Add(tappedEventArgs);
+                drawerOpener.GestureRecognizers.Add(tapGestureRecognizer);
 
                 // For iOS style
                 if (Device.RuntimePlatform == "iOS")
@@ -45,7 +45,7 @@ namespace Renlaria.Standard
             }
         }
 
-        private void backClicked_Tapped(object sender, EventArgs e)
+        private void drawerOpener_Tapped(object sender, EventArgs e)
         {
             drawer.IsOpen = true;
         }
