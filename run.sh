@@ -1,6 +1,6 @@
 #!/usr/bin/env bash
 # Builds, tests and starts the project. MariaDB stands in for SQL Server: this script installs
-# and starts it, loads the schema from 002_Datalayer/Database and points the data layer at it.
+# and starts it, loads the schema from Datalayer/Database and points the data layer at it.
 #   ./run.sh test           empty databases, then every test
 #   ./run.sh start [args]   keeps the data and starts the app
 set -e
@@ -30,8 +30,8 @@ CREATE USER IF NOT EXISTS 'renlaria'@'localhost' IDENTIFIED BY 'renlaria';
 GRANT SELECT, INSERT, UPDATE, DELETE, EXECUTE ON renlaria.* TO 'renlaria'@'127.0.0.1', 'renlaria'@'localhost';
 GRANT SELECT, INSERT, UPDATE, DELETE, EXECUTE ON SUBSCRIPTIONS.* TO 'renlaria'@'127.0.0.1', 'renlaria'@'localhost';
 SQL
-mariadb renlaria < 002_Datalayer/Database/renlaria.sql
-mariadb SUBSCRIPTIONS < 002_Datalayer/Database/SUBSCRIPTIONS.sql
+mariadb renlaria < Datalayer/Database/renlaria.sql
+mariadb SUBSCRIPTIONS < Datalayer/Database/SUBSCRIPTIONS.sql
 
 export RENLARIA_DB="Data Source=127.0.0.1;Initial Catalog=renlaria;User ID=renlaria;Password=renlaria;"
 export SUBSCRIPTIONS_DB="Data Source=127.0.0.1;Initial Catalog=SUBSCRIPTIONS;User ID=renlaria;Password=renlaria;"
